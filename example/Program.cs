@@ -5,24 +5,14 @@ using System.IO;
 using CommonData;
 using SampleDao;
 
-// A caller's part: MTest on the SQL Server stand-in
+// A caller's part: MTest on the SQL Server stand-in, in a new database file
 DbProviderFactories.RegisterFactory ("System.Data.SqlClient", new SqlServerStandIn ());
-string file = Path.Combine (Path.GetTempPath (), "mtest.db");
-File.Delete (file);
-MTest dao = new MTest ("Data Source=" + file);
+MTest dao = new MTest ("Data Source=" + Path.GetTempFileName ());
 dao.DBManager.ExecuteNonQuery (File.ReadAllText (Path.Combine (AppContext.BaseDirectory, "MTest.sql")));
-dao.Add (new WorkParameters { { "UserName", "ann" }, { "UserFullName", "Ann O'Hara" }, { "Birthday", "1990-05-01" }, { "Number", 2 } });
-dao.Add (new WorkParameters { { "UserName", "bob" }, { "Birthday", "1985-01-20" }, { "Number", 1 } });
-DataRowCollection ann = Print ("LUserName a:", dao.GetList (new WorkParameters { { "LUserName", "a" } }));
-DataRowCollection sorted = Print ("sorted by Number:", dao.GetList (new WorkParameters { { "SortColumn", "Number" }, { "SortType", "asc" } }));
-dao.Update (new WorkParameters { { "GUID", sorted[0]["GUID"] }, { "Number", 5 } });
-dao.Delete (new WorkParameters { { "GUID", ann[0]["GUID"] } });
-Print ("bob updated, ann deleted:", dao.GetList (" order by [UserName]"));
-
-DataRowCollection Print (string title, DataSet ds)
-{
-	Console.WriteLine (title);
-	foreach (DataRow row in ds.Tables[0].Rows)
-		Console.WriteLine ("  " + string.Join (" | ", row.ItemArray));
-	return ds.Tables[0].Rows;
-}
+dao.Add (new WorkParameters { { "UserName", "ann" }, { "UserFullName", "A O'Neil" }, { "Birthday", "1990-05-01" }, { "Number", 2 } });
+dao.Add (new WorkParameters { { "UserName", "bob" }, { "Number", 1 } });
+DataSet sorted = dao.GetList (new WorkParameters { { "SortColumn", "Number" }, { "SortType", "asc" } });
+Console.WriteLine (dao.GetList (new WorkParameters { { "LUserName", "a" } }).GetXml () + sorted.GetXml ());
+dao.Update (new WorkParameters { { "GUID", sorted.Tables[0].Rows[0]["GUID"] }, { "Number", 5 } });
+dao.Delete (new WorkParameters { { "GUID", sorted.Tables[0].Rows[1]["GUID"] } });
+Console.WriteLine (dao.GetList (" order by [UserName]").GetXml ());

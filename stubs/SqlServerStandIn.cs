@@ -27,9 +27,7 @@ public class SqlServerStandIn : DbProviderFactory
 		}
 	}
 
-	/// <summary>
-	/// Drops [dbo]. and the N of an N'...' literal
-	/// </summary>
+	// Drops [dbo]. and the N of an N'...' literal
 	class Command : SqliteCommand
 	{
 		public override string CommandText

@@ -18,33 +18,28 @@ namespace CommonData
 		public DataSet ExecuteDataSet (string sql)
 		{
 			DataSet ds = new DataSet ();
-			using (DbConnection conn = Open ())
-			using (DbCommand cmd = conn.CreateCommand ())
-			{
-				cmd.CommandText = sql;
-				DataTable table = new DataTable ();
-				table.Load (cmd.ExecuteReader ());
-				ds.Tables.Add (table);
-			}
+			ds.Tables.Add ();
+			using (DbCommand cmd = Command (sql))
+			using (cmd.Connection)
+				ds.Tables[0].Load (cmd.ExecuteReader ());
 			return ds;
 		}
 
 		public int ExecuteNonQuery (string sql)
 		{
-			using (DbConnection conn = Open ())
-			using (DbCommand cmd = conn.CreateCommand ())
-			{
-				cmd.CommandText = sql;
+			using (DbCommand cmd = Command (sql))
+			using (cmd.Connection)
 				return cmd.ExecuteNonQuery ();
-			}
 		}
 
-		private DbConnection Open ()
+		private DbCommand Command (string sql)
 		{
 			DbConnection conn = DbProviderFactories.GetFactory ("System.Data.SqlClient").CreateConnection ();
 			conn.ConnectionString = ConnectStr;
 			conn.Open ();
-			return conn;
+			DbCommand cmd = conn.CreateCommand ();
+			cmd.CommandText = sql;
+			return cmd;
 		}
 	}
 }

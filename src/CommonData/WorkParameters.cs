@@ -3,9 +3,6 @@ using System.Collections;
 
 namespace CommonData
 {
-	/// <summary>
-	/// A caller's named values, turned into SQL literals
-	/// </summary>
 	public class WorkParameters : Hashtable
 	{
 		/// <summary>
