@@ -60,7 +60,7 @@ namespace SampleDao
 				strSql.AppendLine(" and [UserName] like N'" + CommonData.Function.Quote(Param.GetParam("LUserName")) + "%'");
 
 			if (Param.Contains("LUserFullName"))
-				strSql.AppendLine(" and [UserFullName] <> " + Param.GetSqlParam("LUserFullName"));
+				strSql.AppendLine(" and [UserFullName] like N'" + CommonData.Function.Quote(Param.GetParam("LUserFullName")) + "%'");
 
 
 			if (Param.Contains("SortColumn"))

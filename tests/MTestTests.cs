@@ -37,7 +37,11 @@ public class MTestTests
 	public void GetListTakesTail () => Assert.Equal ("bob1,ann's2", Rows (Dao.GetList (" order by [Number]")));
 
 	[Fact]
-	public void GetListFilters () => Assert.Equal ("bob1", Rows ("LUserName", "B"));
+	public void GetListFilters ()
+	{
+		Assert.Equal ("bob1", Rows ("LUserName", "B"));
+		Assert.Equal ("ann's2", Rows ("LUserFullName", "Ann"));
+	}
 
 	[Fact]
 	public void Add () => Assert.Equal (1, Dao.Add (P ("UserName", "cy")));

@@ -3,9 +3,6 @@ using System.Data.Common;
 
 namespace CommonData
 {
-	/// <summary>
-	/// Runs SQL through the provider registered as "System.Data.SqlClient"
-	/// </summary>
 	public class DataBaseManager
 	{
 		private readonly string ConnectStr;
